@@ -16,12 +16,6 @@ public class StarTrekGameControllerTests
         game.Step(0.25f);
     }
 
-    private void Run(float seconds)
-    {
-        for (; seconds > 0; seconds -= 0.25f)
-            game.Step(0.25f);
-    }
-
     [Fact]
     public void StartRaisesShieldsAndAddsBody()
     {
@@ -47,9 +41,9 @@ public class StarTrekGameControllerTests
     {
         game.EngageWarpDrive(true);
         Assert.Equal("Accelerating to full impulse...", status.text);
-        Run(1.75f);
+        game.Step(1.75f);
         Assert.Equal("Accelerating to full impulse...", status.text);
-        Run(0.25f);
+        game.Step(0.25f);
         Assert.Equal("Engaging warp drive...", status.text);
         game.EngageWarpDrive(false);
         game.TakeDamage(10f);
@@ -72,10 +66,11 @@ public class StarTrekGameControllerTests
     public void BeamingRefusedOnlyOnceAtWarp()
     {
         game.EngageWarpDrive(true);
-        Run(2.75f);
+        game.Step(2f);
+        game.Step(0.75f);
         game.BeamDownAwayTeam();
         Assert.Equal("Away team assembled. Ready to beam down.", status.text);
-        Run(0.25f);
+        game.Step(0.25f);
         game.BeamDownAwayTeam();
         Assert.Equal("Cannot beam down while at warp!", status.text);
     }
