@@ -62,9 +62,7 @@ public class StarTrekGameController : MonoBehaviour
     // Shield damage method
     public void DamageShields(float dmg)
     {
-        // This only lowers the value. It does not refresh the display or check for game over,
-        // unlike TakeDamage.
-        shieldStrength -= dmg;
+        TakeDamage(dmg);
     }
 
     // Warp drive method with gradual acceleration
@@ -78,6 +76,7 @@ public class StarTrekGameController : MonoBehaviour
         {
             // Instant warp costs 50 shield points instead of running the timed sequence.
             DamageShields(50f);
+            isAtWarp = true;
         }
     }
 

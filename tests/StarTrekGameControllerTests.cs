@@ -48,6 +48,10 @@ public class StarTrekGameControllerTests
         game.EngageWarpDrive(false);
         game.TakeDamage(10f);
         Assert.Equal("Shields: 140%", shields.text);
+        game.BeamDownAwayTeam();
+        Assert.Equal("Cannot beam down while at warp!", status.text);
+        game.DamageShields(140f);
+        Assert.Equal("Ship destroyed! Game Over.", status.text);
     }
 
     [Fact]
